@@ -1,0 +1,24 @@
+namespace TextBoxInfoWeb
+{
+    using System;
+    using System.Web;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using TextBoxInfoWeb;
+    using TextBoxInfoControl;
+
+    public partial class _Default : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Empty handler: the page runs no code on load; the form and script manager are declared
+        /// in markup.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace Localization
+{
+    public partial class JSTestPage : System.Web.UI.Page
+    {
+    }
+}

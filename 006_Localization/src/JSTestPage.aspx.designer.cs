@@ -1,0 +1,7 @@
+namespace Localization
+{
+    public partial class JSTestPage
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
+}

@@ -1,0 +1,13 @@
+namespace Localization
+{
+    public partial class Transactions
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.Label SelectCultureLabel;
+        protected global::System.Web.UI.WebControls.DropDownList CultureSelectorDropDown;
+        protected global::System.Web.UI.WebControls.Label TransactionGridLabel;
+        protected global::System.Web.UI.WebControls.GridView TransactionsView;
+        protected global::System.Web.UI.WebControls.ObjectDataSource TransactionDataSource;
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.Serialization.Json;
+using System.ServiceModel;
+using System.ServiceModel.Activation;
+using System.ServiceModel.Web;
+using System.Text;
+using System.IO;
+
+namespace AjaxWebServicesDemo
+{
+    [ServiceContract]
+    [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
+    public class CustomSerializerService
+    {
+
+
+        [OperationContract]
+        public BusinessEntity Save(string entity)
+        {
+            // The text is turned into bytes as ISO-8859-1 before JSON parsing, so characters
+            // outside that set reach the reader altered.
+            byte[] buffer = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(entity);
+            MemoryStream stream = new MemoryStream(buffer);
+            DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(BusinessEntity));
+            // The cast throws if the JSON does not describe a BusinessEntity; malformed text makes
+            // ReadObject throw.
+            BusinessEntity p = (BusinessEntity)serializer.ReadObject(stream);
+            // Any Id sent by the caller is overwritten with a new GUID string.
+            p.Id = Guid.NewGuid().ToString();
+            return p;
+        }
+
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+namespace AjaxWebServicesDemo
+{
+    public partial class SimpleWCFService : System.Web.UI.Page
+    {
+        /// <summary>
+        /// Empty handler; the page only hosts the script proxy for the simple service.
+        /// </summary>
+        protected void Page_Load(object sender, EventArgs e)
+        {
+
+        }
+    }
+}
