@@ -8,7 +8,6 @@ namespace TextBoxInfoWeb
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using TextBoxInfoWeb;
-    using TextBoxInfoControl;
 
     public partial class _Default : System.Web.UI.Page
     {

@@ -4,6 +4,7 @@ namespace SerializerPrototype
     using System.Collections.ObjectModel;
     using System.IO;
     using System.Runtime.Serialization;
+    using System.Runtime.Serialization.Json;
     using ServiceData.Complex;
 
     /// <summary>
