@@ -4,6 +4,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using AjaxControlToolkit;
 
+[assembly: WebResource("AnimatedImageRotator.AnimatedImageRotatorBehavior.js", "text/javascript")]
 namespace AnimatedImageRotator
 {
     [ClientScriptResource("AnimatedImageRotator.AnimatedImageRotatorBehavior", "AnimatedImageRotator.AnimatedImageRotatorBehavior.js")]

@@ -1,0 +1,42 @@
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Threading;
+using System.Threading.Tasks;
+using OpenQA.Selenium;
+using Xunit;
+
+[Collection("host")]
+public class ExtenderTests
+{
+    [Theory]
+    [InlineData("ImageRotator", "imageList")]
+    [InlineData("AnimatedImageRotator", "imageArray")]
+    public async Task ExamplePageCreatesTheBehaviourWithIntervalAndImageList(string extender, string listProperty)
+    {
+        using var client = HostFixture.Client();
+        string page = await client.GetStringAsync("/Examples/" + extender + ".aspx");
+        Assert.Contains("$create(" + extender + "." + extender + "Behavior, {\"" + listProperty
+            + "\":\"[\\\"images/red.png\\\",\\\"images/green.png\\\",\\\"images/blue.png\\\"]\",\"rotationInterval\":1}", page);
+    }
+
+    [Theory]
+    [InlineData("ImageRotator")]
+    [InlineData("AnimatedImageRotator")]
+    public void ImageMovesToTheNextUrlEachIntervalAndWrapsRound(string extender)
+    {
+        using var driver = HostFixture.Browser();
+        driver.Navigate().GoToUrl(HostFixture.BaseUrl + "/Examples/" + extender + ".aspx");
+        var shown = new List<string>();
+        var clock = Stopwatch.StartNew();
+        while (shown.Count < 4 && clock.ElapsedMilliseconds < 8000)
+        {
+            string src = driver.FindElement(By.Id("Image1")).GetAttribute("src");
+            src = src.Substring(src.LastIndexOf('/') + 1);
+            if (shown.Count == 0 || shown[^1] != src)
+                shown.Add(src);
+            Thread.Sleep(50);
+        }
+        Assert.Equal(new[] { "red.png", "green.png", "blue.png", "red.png" }, shown);
+        Assert.InRange(clock.ElapsedMilliseconds, 2500, 4500);
+    }
+}
