@@ -74,6 +74,8 @@ namespace AjaxWebServicesDemo
     }
 
     [ServiceContract]
+    [ServiceKnownType(typeof(CustomerEntity))]
+    [ServiceKnownType(typeof(VendorEntity))]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     public class ComplexService
     {
