@@ -2,6 +2,9 @@ using System;
 using System.Linq;
 using System.Web;
 
+[assembly: System.Web.UI.WebResource("ServiceCommunication.SimpleService.SimpleWCFServiceProxy.js", "text/javascript")]
+[assembly: System.Web.UI.WebResource("ServiceCommunication.ComplexService.ComplexWCFServiceProxy.js", "text/javascript")]
+
 namespace ServiceCommunication
 {
     class ServiceHandlerFactory : IHttpHandlerFactory

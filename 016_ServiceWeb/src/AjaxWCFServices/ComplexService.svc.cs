@@ -13,6 +13,9 @@ namespace ServiceWeb.AjaxWCFServices
     /// and echoes them back.
     /// </summary>
     [ServiceContract]
+    [ServiceKnownType(typeof(BusinessEntity))]
+    [ServiceKnownType(typeof(CustomerEntity))]
+    [ServiceKnownType(typeof(VendorEntity))]
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     public class ComplexService
     {

@@ -10,6 +10,9 @@ namespace ServiceCommunication.ComplexService
     /// so the JSON body is read into that class before dispatch.
     /// </summary>
     [ServiceContract]
+    [ServiceKnownType(typeof(BusinessEntity))]
+    [ServiceKnownType(typeof(CustomerEntity))]
+    [ServiceKnownType(typeof(VendorEntity))]
     public interface IComplexWCFService
     {
         // *** 1. Complex Entitiy Scenario
