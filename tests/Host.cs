@@ -1,4 +1,8 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -45,6 +49,16 @@ public sealed class HostFixture : IDisposable
     public static HttpClient Client(bool redirects = true) =>
         new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = redirects })
         { BaseAddress = new Uri(BaseUrl), Timeout = TimeSpan.FromMinutes(3) };
+
+    /// <summary>Gets the page, then posts its form back with its hidden state fields and the given fields.</summary>
+    public static async Task<HttpResponseMessage> PostBack(HttpClient client, string path, params (string Name, string Value)[] fields)
+    {
+        string page = await client.GetStringAsync(path);
+        var form = Regex.Matches(page, "<input type=\"hidden\" name=\"(__[A-Z]+)\" id=\"[^\"]*\" value=\"([^\"]*)\"")
+            .Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)))
+            .Concat(fields.Select(f => new KeyValuePair<string, string>(f.Name, f.Value)));
+        return await client.PostAsync(path, new FormUrlEncodedContent(form));
+    }
 
     public static ChromeDriver Browser(string acceptLanguage = "en-US")
     {

@@ -61,5 +61,16 @@ namespace Localization
 
             return transactions;
         }
+
+        /// <summary>
+        /// The transactions whose amount lies in the range, each end read in the current culture;
+        /// an empty end leaves the range open on that side.
+        /// </summary>
+        public static List<Transaction> GetTransactions(string fromAmount, string toAmount)
+        {
+            decimal from, to;
+            return GetTransactions().FindAll(t => (!decimal.TryParse(fromAmount, out from) || t.Amount >= from)
+                && (!decimal.TryParse(toAmount, out to) || t.Amount <= to));
+        }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
+[assembly: WebResource("Localization.Controls.ClientScript.CurrencyTextBox.js", "text/javascript")]
 namespace Localization.Controls
 {
     /// <summary>

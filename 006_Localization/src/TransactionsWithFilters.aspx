@@ -1,0 +1,37 @@
+<%@ Page Language="C#" Inherits="Localization.TransactionsWithFilters" %>
+<%@ Register Assembly="LocalizationControls" Namespace="Localization.Controls" TagPrefix="loc" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>Transactions</title></head>
+<body>
+    <form id="form1" runat="server">
+        <asp:ScriptManager ID="ScriptManager" runat="server" EnableScriptGlobalization="true" />
+        <p><asp:Label ID="SelectCultureLabel" runat="server" meta:resourcekey="SelectCultureLabel" />
+            <asp:DropDownList ID="CultureSelectorDropDown" runat="server" AutoPostBack="true">
+                <asp:ListItem>en-US</asp:ListItem>
+                <asp:ListItem>fr-FR</asp:ListItem>
+                <asp:ListItem>de-DE</asp:ListItem>
+                <asp:ListItem>ja-JP</asp:ListItem>
+            </asp:DropDownList></p>
+        <p><asp:Label ID="CurrencyRangeLabel" runat="server" meta:resourcekey="CurrencyRangeLabel" />
+            <loc:CurrencyTextBox ID="FromCurrencyTextBox" runat="server" />
+            <loc:CurrencyTextBox ID="ToCurrencyTextBox" runat="server" />
+            <asp:Button ID="FilterButton" runat="server" Text="Filter" /></p>
+        <h2><asp:Label ID="TransactionGridLabel" runat="server" meta:resourcekey="TransactionGridLabel" /></h2>
+        <asp:GridView ID="TransactionsView" runat="server" DataSourceID="TransactionDataSource" AutoGenerateColumns="false">
+            <Columns>
+                <asp:BoundField DataField="Name" HeaderText="Name" />
+                <asp:BoundField DataField="Date" HeaderText="Date" DataFormatString="{0:d}" />
+                <asp:BoundField DataField="Amount" HeaderText="Amount" DataFormatString="{0:c}" />
+                <asp:CheckBoxField DataField="Paid" HeaderText="Paid" />
+            </Columns>
+        </asp:GridView>
+        <asp:ObjectDataSource ID="TransactionDataSource" runat="server" TypeName="Localization.Transaction" SelectMethod="GetTransactions">
+            <SelectParameters>
+                <asp:ControlParameter Name="fromAmount" ControlID="FromCurrencyTextBox" PropertyName="Text" Type="String" />
+                <asp:ControlParameter Name="toAmount" ControlID="ToCurrencyTextBox" PropertyName="Text" Type="String" />
+            </SelectParameters>
+        </asp:ObjectDataSource>
+    </form>
+</body>
+</html>
