@@ -81,6 +81,16 @@ public sealed class HostFixture : IDisposable
         return driver.FindElement(By.Id(id)).Text;
     }
 
+    /// <summary>Waits until the page that held the element has been replaced by the next one.</summary>
+    public static void WaitForReload(IWebDriver driver, IWebElement old)
+    {
+        new WebDriverWait(driver, TimeSpan.FromSeconds(60)).Until(d =>
+        {
+            try { return old.TagName == null; }
+            catch (StaleElementReferenceException) { return true; }
+        });
+    }
+
     public void Dispose()
     {
         if (host != null && !host.HasExited)

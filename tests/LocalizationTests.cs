@@ -64,6 +64,7 @@ public class LocalizationTests
         from.Click();
         Assert.Equal("30", from.GetAttribute("value"));
         driver.FindElement(By.Id("FilterButton")).Click();
+        HostFixture.WaitForReload(driver, from);
         Assert.Equal("$30.00", driver.FindElement(By.Id("FromCurrencyTextBox")).GetAttribute("value"));
         Assert.DoesNotContain("Movies", driver.FindElement(By.Id("TransactionsView")).Text);
         Assert.Equal(6, driver.FindElements(By.CssSelector("#TransactionsView tr")).Count);

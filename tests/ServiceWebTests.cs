@@ -5,7 +5,6 @@ using System.Text.Json;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using OpenQA.Selenium;
-using OpenQA.Selenium.Support.UI;
 using Xunit;
 
 [Collection("host")]
@@ -103,11 +102,7 @@ public class ServiceWebTests
         if (select.GetAttribute("value") != selection)
         {
             select.FindElement(By.XPath("option[text()='" + selection + "']")).Click();
-            new WebDriverWait(driver, System.TimeSpan.FromSeconds(30)).Until(d =>
-            {
-                try { return select.TagName == null; }
-                catch (StaleElementReferenceException) { return true; }
-            });
+            HostFixture.WaitForReload(driver, select);
         }
         Assert.Equal(selection == "WCF Service" ? "object" : "undefined", ((IJavaScriptExecutor)driver).ExecuteScript("return typeof AjaxWCFServices"));
         return driver;
@@ -137,7 +132,8 @@ public class ServiceWebTests
         Assert.Matches("^Id \\d+\\nId \\d+, approved \\d{4}-\\d\\d-\\d\\d\\nId \\d+, credit rating A$", HostFixture.WaitForText(driver, "result", "credit"));
         driver.FindElement(By.CssSelector("[id$='_vendorEntityHeader']")).Click();
         Assert.False(driver.FindElement(By.Id("saveVendorButton")).Displayed);
+        ((IJavaScriptExecutor)driver).ExecuteScript("$get('result').innerHTML = '';");
         driver.FindElement(By.Id("saveCustomerButton")).Click();
-        Assert.Matches("^Id \\d+, approved", HostFixture.WaitForText(driver, "result", "approved", 30));
+        Assert.Matches("^Id \\d+, approved \\d{4}-\\d\\d-\\d\\d$", HostFixture.WaitForText(driver, "result", "approved"));
     }
 }
