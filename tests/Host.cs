@@ -87,7 +87,7 @@ public sealed class HostFixture : IDisposable
         new WebDriverWait(driver, TimeSpan.FromSeconds(60)).Until(d =>
         {
             try { return old.TagName == null; }
-            catch (StaleElementReferenceException) { return true; }
+            catch (StaleElementReferenceException) { return "complete".Equals(((IJavaScriptExecutor)d).ExecuteScript("return document.readyState")); }
         });
     }
 

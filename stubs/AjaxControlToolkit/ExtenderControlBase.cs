@@ -29,6 +29,9 @@ namespace AjaxControlToolkit
 
         protected override IEnumerable<ScriptDescriptor> GetScriptDescriptors(Control targetControl)
         {
+            // A hidden target is not rendered, so there is nothing to attach to.
+            if (!targetControl.Visible)
+                yield break;
             var descriptor = new ScriptBehaviorDescriptor(ClientScriptResourceAttribute.Of(GetType()).ComponentType, targetControl.ClientID);
             foreach (PropertyInfo property in GetType().GetProperties())
             {
