@@ -84,11 +84,14 @@ public sealed class HostFixture : IDisposable
     /// <summary>Waits until the page that held the element has been replaced by the next one.</summary>
     public static void WaitForReload(IWebDriver driver, IWebElement old)
     {
-        new WebDriverWait(driver, TimeSpan.FromSeconds(60)).Until(d =>
+        var wait = new WebDriverWait(driver, TimeSpan.FromSeconds(60));
+        wait.Until(d =>
         {
             try { return old.TagName == null; }
-            catch (StaleElementReferenceException) { return "complete".Equals(((IJavaScriptExecutor)d).ExecuteScript("return document.readyState")); }
+            catch (WebDriverException) { return true; }
         });
+        wait.IgnoreExceptionTypes(typeof(WebDriverException));
+        wait.Until(d => "complete".Equals(((IJavaScriptExecutor)d).ExecuteScript("return document.readyState")));
     }
 
     public void Dispose()
