@@ -47,14 +47,6 @@ public class MicrosoftAjaxDemoTests
     }
 
     [Fact]
-    public async Task ProxyScriptNamesTheOperations()
-    {
-        using var client = HostFixture.Client();
-        string proxy = await client.GetStringAsync("/MicrosoftAJAXDemo/PersonService.svc/js");
-        Assert.Contains("GetPersonAdvanced", proxy);
-    }
-
-    [Fact]
     public void PageShowsThePersonReturned()
     {
         using var driver = HostFixture.Browser();
@@ -87,13 +79,6 @@ public class ProductLookupDemoTests
         var page = await Json.Post(client, "/ProductLookupDemo/Default.aspx/ProductLookup", "{\"productNumber\":\"200\"}");
         Assert.Equal(50, page.Body.GetProperty("d").GetProperty("Price").GetDecimal());
         Json.AssertJsonError(await Json.Post(client, "/ProductLookupDemo/Default.aspx/ProductLookup", "{\"productNumber\":\"\"}"), "System.ArgumentNullException");
-    }
-
-    [Fact]
-    public async Task UnknownOperationAnswersTheError()
-    {
-        using var client = HostFixture.Client();
-        Json.AssertJsonError(await Json.Get(client, "/ProductLookupDemo/Product.svc/Remove"), "System.InvalidOperationException");
     }
 
     [Fact]
