@@ -69,8 +69,8 @@ namespace Localization
         public static List<Transaction> GetTransactions(string fromAmount, string toAmount)
         {
             decimal from, to;
-            return GetTransactions().FindAll(t => (!decimal.TryParse(fromAmount, out from) || t.Amount >= from)
-                && (!decimal.TryParse(toAmount, out to) || t.Amount <= to));
+            bool hasFrom = decimal.TryParse(fromAmount, out from), hasTo = decimal.TryParse(toAmount, out to);
+            return GetTransactions().FindAll(t => (!hasFrom || t.Amount >= from) && (!hasTo || t.Amount <= to));
         }
     }
 }

@@ -5,7 +5,6 @@ Type.registerNamespace("AjaxControlToolkit");
 AjaxControlToolkit.ModalPopupBehavior = function (element) {
     AjaxControlToolkit.ModalPopupBehavior.initializeBase(this, [element]);
     this._popupControlID = null;
-    this._background = null;
 };
 AjaxControlToolkit.ModalPopupBehavior.prototype = {
     initialize: function () {
@@ -15,16 +14,11 @@ AjaxControlToolkit.ModalPopupBehavior.prototype = {
     },
     show: function () {
         var popup = $get(this._popupControlID);
-        this._background = document.createElement("div");
-        this._background.style.cssText = "position: fixed; left: 0; top: 0; width: 100%; height: 100%; background: gray; opacity: 0.7; z-index: 10000";
-        document.body.appendChild(this._background);
+        var background = document.createElement("div");
+        background.style.cssText = "position: fixed; left: 0; top: 0; width: 100%; height: 100%; background: gray; opacity: 0.7; z-index: 10000";
+        document.body.appendChild(background);
         popup.style.cssText += "; position: fixed; left: 50%; top: 50%; transform: translate(-50%, -50%); z-index: 10001";
         popup.style.display = "";
-    },
-    hide: function () {
-        $get(this._popupControlID).style.display = "none";
-        if (this._background) document.body.removeChild(this._background);
-        this._background = null;
     },
     get_popupControlID: function () { return this._popupControlID; },
     set_popupControlID: function (value) { this._popupControlID = value; }
