@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Web;
 using System.Web.Security;
 using System.Web.UI;
@@ -17,7 +19,7 @@ using System.Data.SqlClient;
 public class ErrorDataService : System.Web.Services.WebService
 {
     /// <summary>
-    /// Always returns true, whatever the arguments are; nothing is stored yet.
+    /// Appends the report as one entry to App_Data/ErrorLog.txt and returns true.
     /// </summary>
     [WebMethod]
     public bool PublishError(string stackTrace, string message
@@ -25,6 +27,10 @@ public class ErrorDataService : System.Web.Services.WebService
     {
         // The line number is nullable because the browser may not supply one.
         bool success = true;
+        string logPath = Server.MapPath("~/App_Data/ErrorLog.txt");
+        Directory.CreateDirectory(Path.GetDirectoryName(logPath));
+        File.AppendAllText(logPath, String.Format("{0:u}\t{1}\t{2}\t{3}\n{4}\n\n",
+                                    DateTime.UtcNow, message, url, lineNumber, stackTrace));
 
         return success;
     }

@@ -17,9 +17,7 @@ namespace AjaxWebServicesDemo
         [OperationContract]
         public BusinessEntity Save(string entity)
         {
-            // The text is turned into bytes as ISO-8859-1 before JSON parsing, so characters
-            // outside that set reach the reader altered.
-            byte[] buffer = System.Text.Encoding.GetEncoding("iso-8859-1").GetBytes(entity);
+            byte[] buffer = System.Text.Encoding.UTF8.GetBytes(entity);
             MemoryStream stream = new MemoryStream(buffer);
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(BusinessEntity));
             // The cast throws if the JSON does not describe a BusinessEntity; malformed text makes

@@ -17,9 +17,7 @@ namespace ApplicationServicesDemo
         public string Test()
         {
             string results;
-            // Checks the role name "Manager", singular, which differs from the "Managers" role the
-            // order page checks.
-            if (HttpContext.Current.User.IsInRole("Manager"))
+            if (HttpContext.Current.User.IsInRole("Managers"))
             {
                 results = "in role";
             }

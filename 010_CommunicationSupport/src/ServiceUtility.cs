@@ -105,9 +105,7 @@ namespace CommunicationSupport
             DataContractJsonSerializer ser = new DataContractJsonSerializer(dataType, knownTypes);
             MemoryStream stream1 = new MemoryStream();
             ser.WriteObject(stream1, data);
-            // ISO-8859-1 maps each byte to one character, so non-ASCII UTF-8 output turns into
-            // several characters.
-            string json = Encoding.GetEncoding("iso-8859-1").GetString(stream1.ToArray());
+            string json = Encoding.UTF8.GetString(stream1.ToArray());
             return FormatJsonToAjaxStyle(json);
         }
 

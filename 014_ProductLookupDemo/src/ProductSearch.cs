@@ -19,14 +19,11 @@ namespace ProductLookupDemo
         }
 
         /// <summary>
-        /// Ignores the table and always echoes the given number with the fixed sample description
-        /// and a price of 50.
+        /// Throws KeyNotFoundException for a number that is not in the table.
         /// </summary>
         public static ProductDetail Lookup(string productNumber)
         {
-            return new ProductDetail(productNumber,
-                                     "Black XBox Controller",
-                                     50);
+            return products[productNumber];
         }
 
         /// <summary>
@@ -34,9 +31,7 @@ namespace ProductLookupDemo
         /// </summary>
         public static ProductDetail Lookup(SearchCriteria criteria)
         {
-            return new ProductDetail(criteria.ProductNumber,
-                                     "Black XBox Controller",
-                                     50);
+            return products[criteria.ProductNumber];
         }
     }
 }
