@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="Localization.BasicCultureFormatting" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Basic culture formatting</title></head>
+<head runat="server"><meta charset="utf-8" /><title>Basic culture formatting</title></head>
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager" runat="server" EnableScriptGlobalization="true" />

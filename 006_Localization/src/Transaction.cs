@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -63,13 +64,15 @@ namespace Localization
         }
 
         /// <summary>
-        /// The transactions whose amount lies in the range, each end read in the current culture;
+        /// The transactions whose amount lies in the range, each end read in the invariant culture;
         /// an empty end leaves the range open on that side.
         /// </summary>
         public static List<Transaction> GetTransactions(string fromAmount, string toAmount)
         {
-            decimal from, to;
-            bool hasFrom = decimal.TryParse(fromAmount, out from), hasTo = decimal.TryParse(toAmount, out to);
+            decimal from;
+            decimal to;
+            bool hasFrom = decimal.TryParse(fromAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out from);
+            bool hasTo = decimal.TryParse(toAmount, NumberStyles.Number, CultureInfo.InvariantCulture, out to);
             return GetTransactions().FindAll(t => (!hasFrom || t.Amount >= from) && (!hasTo || t.Amount <= to));
         }
     }

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="Localization.TransactionsUnLocalized" %>
 <!DOCTYPE html>
 <html>
-<head id="Head1" runat="server"><title>Transactions</title></head>
+<head id="Head1" runat="server"><meta charset="utf-8" /><title>Transactions</title></head>
 <body>
     <form id="form1" runat="server">
         <h2><asp:Label ID="TransactionGridLabel" runat="server" Text="Transactions" /></h2>

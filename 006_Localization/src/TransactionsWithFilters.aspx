@@ -2,7 +2,7 @@
 <%@ Register Assembly="LocalizationControls" Namespace="Localization.Controls" TagPrefix="loc" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Transactions</title></head>
+<head runat="server"><meta charset="utf-8" /><title>Transactions</title></head>
 <body>
     <form id="form1" runat="server">
         <asp:ScriptManager ID="ScriptManager" runat="server" EnableScriptGlobalization="true" />

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" Inherits="ApplicationServicesDemo.ProfileMaintenance" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title>Profile maintenance</title></head>
+<head runat="server"><meta charset="utf-8" /><title>Profile maintenance</title></head>
 <body>
     <form id="form1" runat="server">
         <p>Favorite color <asp:TextBox ID="TextBoxFavoriteColor" runat="server" /></p>

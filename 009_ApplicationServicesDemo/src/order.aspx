@@ -23,7 +23,7 @@
         </asp:DropDownList>
             <asp:LinkButton ID="LinkButtonManagerEnable" runat="server" Text="Manager sign-in" /></p>
         <p><asp:Label ID="LabelSecurityMessage" runat="server" /></p>
-        <asp:Panel ID="PanelManagerLogin" runat="server" style="background: white; border: 1px solid; padding: 1em">
+        <asp:Panel ID="PanelManagerLogin" runat="server" style="display: none; background: white; border: 1px solid; padding: 1em">
             <asp:Panel ID="PanelLoginHeader" runat="server"><asp:Label ID="LabelLoginHeader" runat="server" Text="Manager sign-in" /></asp:Panel>
             <p>User name <input id="managerName" type="text" /></p>
             <p>Password <input id="managerPassword" type="password" /></p>

@@ -9,7 +9,6 @@ AjaxControlToolkit.ModalPopupBehavior = function (element) {
 AjaxControlToolkit.ModalPopupBehavior.prototype = {
     initialize: function () {
         AjaxControlToolkit.ModalPopupBehavior.callBaseMethod(this, "initialize");
-        $get(this._popupControlID).style.display = "none";
         $addHandlers(this.get_element(), { click: function (e) { e.preventDefault(); this.show(); } }, this);
     },
     show: function () {

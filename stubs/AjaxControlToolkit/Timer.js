@@ -8,9 +8,6 @@ AjaxControlToolkit.Timer = function (interval, tickHandler) {
     if (tickHandler) this.add_tick(tickHandler);
 };
 AjaxControlToolkit.Timer.prototype = {
-    get_interval: function () { return this._interval; },
-    set_interval: function (value) { this._interval = value; },
-    get_enabled: function () { return this._handle !== null; },
     set_enabled: function (value) {
         if (value && this._handle === null) {
             this._handle = window.setInterval(Function.createDelegate(this, this._onTick), this._interval);
@@ -20,7 +17,6 @@ AjaxControlToolkit.Timer.prototype = {
         }
     },
     add_tick: function (handler) { this.get_events().addHandler("tick", handler); },
-    remove_tick: function (handler) { this.get_events().removeHandler("tick", handler); },
     _onTick: function () {
         var handler = this.get_events().getHandler("tick");
         if (handler) handler(this, Sys.EventArgs.Empty);

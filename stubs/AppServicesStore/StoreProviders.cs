@@ -9,6 +9,7 @@ using System.IO;
 using System.Linq;
 using System.Web.Hosting;
 using System.Web.Profile;
+using System.Web.Script.Serialization;
 using System.Web.Security;
 
 namespace AppServicesStore
@@ -126,7 +127,13 @@ namespace AppServicesStore
                 if (!profiles.ContainsKey(user))
                     profiles[user] = new Dictionary<string, object>();
                 foreach (SettingsPropertyValue value in collection)
-                    profiles[user][value.Name] = value.PropertyValue;
+                {
+                    object stored = value.PropertyValue;
+                    // The profile service hands a JSON object over as a dictionary.
+                    if (stored is IDictionary<string, object>)
+                        stored = new JavaScriptSerializer().ConvertToType(stored, value.Property.PropertyType);
+                    profiles[user][value.Name] = stored;
+                }
             }
         }
 

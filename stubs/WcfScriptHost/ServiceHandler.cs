@@ -16,8 +16,6 @@ using System.Web.Compilation;
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.SessionState;
-using System.Xml;
-using System.Xml.Linq;
 
 namespace WcfScriptHost
 {
@@ -66,23 +64,14 @@ namespace WcfScriptHost
                 foreach (ICustomAttributeProvider member in new ICustomAttributeProvider[] { type }.Concat(type.GetMethods()))
                     knownTypes.AddRange(member.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), true).Select(a => ((ServiceKnownTypeAttribute)a).Type));
 
-            XElement body = request.HttpMethod == "POST"
-                ? XElement.Load(JsonReaderWriterFactory.CreateJsonReader(request.InputStream, XmlDictionaryReaderQuotas.Max)) : null;
             ParameterInfo[] parameters = method.GetParameters();
             object[] args = new object[parameters.Length];
             for (int i = 0; i < parameters.Length; i++)
             {
-                var serializer = new DataContractJsonSerializer(parameters[i].ParameterType, knownTypes);
-                if (body == null)
-                {
-                    string text = request.QueryString[parameters[i].Name];
-                    if (text != null)
-                        args[i] = serializer.ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(text)));
-                }
-                else if (body.Element(parameters[i].Name) != null)
-                {
-                    args[i] = serializer.ReadObject(body.Element(parameters[i].Name).CreateReader(), false);
-                }
+                // A WCF host leaves request validation to the service, so the arguments are read unvalidated.
+                string text = request.Unvalidated.QueryString[parameters[i].Name];
+                if (text != null)
+                    args[i] = new DataContractJsonSerializer(parameters[i].ParameterType, knownTypes).ReadObject(new MemoryStream(Encoding.UTF8.GetBytes(text)));
             }
             object result = method.Invoke(Activator.CreateInstance(serviceType), args);
             var stream = new MemoryStream();

@@ -20,7 +20,7 @@ ServiceCommunication.SimpleService.SimpleWCFService = {
             if (executor.get_statusCode() === 200 && reply) {
                 if (succeededCallback) succeededCallback(reply.d, userContext, operation);
             } else if (failedCallback) {
-                failedCallback(new Sys.Net.WebServiceError(false, reply ? reply.d : "The server method '" + operation + "' failed."), userContext, operation);
+                failedCallback(new Sys.Net.WebServiceError(false, reply ? reply.d : "The server method '" + operation + "' failed.", null, null), userContext, operation);
             }
         });
         request.invoke();
