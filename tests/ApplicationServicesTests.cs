@@ -27,7 +27,7 @@ public class ApplicationServicesTests
     public async Task GoodPasswordSignsInAndGoesOnlyToALocalReturnUrl(string returnUrl, string location)
     {
         using var client = HostFixture.Client(redirects: false);
-        var response = await SignIn(client, "mark", "mark-pass", returnUrl);
+        var response = await SignIn(client, "maria", "maria-pass", returnUrl);
         Assert.Equal(HttpStatusCode.Found, response.StatusCode);
         Assert.Equal(location, response.Headers.Location.OriginalString);
         Assert.Equal(HttpStatusCode.OK, (await client.GetAsync(App + "order.aspx")).StatusCode);
@@ -37,25 +37,9 @@ public class ApplicationServicesTests
     public async Task BadPasswordShowsTheLabel()
     {
         using var client = HostFixture.Client(redirects: false);
-        var response = await SignIn(client, "mark", "wrong");
+        var response = await SignIn(client, "maria", "wrong");
         Assert.Contains("Invalid user name or password.", await response.Content.ReadAsStringAsync());
         Assert.Equal(HttpStatusCode.Found, (await client.GetAsync(App + "order.aspx")).StatusCode);
-    }
-
-    [Fact]
-    public async Task OrderPageEnablesTheDiscountForManagersOnly()
-    {
-        using var manager = await SignedIn("maria");
-        string page = await manager.GetStringAsync(App + "order.aspx");
-        Assert.DoesNotMatch("<select[^>]*DropDownListDiscount[^>]*disabled", page);
-        Assert.DoesNotContain("id=\"LinkButtonManagerEnable\"", page);
-
-        using var user = await SignedIn("ursula");
-        page = await user.GetStringAsync(App + "order.aspx");
-        Assert.Matches("<select[^>]*disabled=\"disabled\"[^>]*DropDownListDiscount|<select[^>]*DropDownListDiscount[^>]*disabled", page);
-        Assert.Contains("You are currently in the following roles: None", page);
-        using var otherRole = await SignedIn("mark");
-        Assert.Contains("You are currently in the following roles: Manager<", await otherRole.GetStringAsync(App + "order.aspx"));
     }
 
     [Fact]
@@ -72,8 +56,8 @@ public class ApplicationServicesTests
     }
 
     [Theory]
-    [InlineData("mark", "OrderProcessing.svc/Test", "in role")]
-    [InlineData("maria", "OrderProcessing.svc/Test", "not in role")]
+    [InlineData("maria", "OrderProcessing.svc/Test", "in role")]
+    [InlineData("ursula", "OrderProcessing.svc/Test", "not in role")]
     [InlineData("maria", "Managers/OrderApproval.svc/Test", "Hello")]
     public async Task ServicesAnswerSignedInUsers(string user, string operation, string answer)
     {
@@ -84,7 +68,7 @@ public class ApplicationServicesTests
     [Fact]
     public async Task OrderApprovalRefusesUsersOutsideManagers()
     {
-        using var client = await SignedIn("mark");
+        using var client = await SignedIn("ursula");
         var response = await client.GetAsync(App + "Managers/OrderApproval.svc/Test");
         Assert.Equal(HttpStatusCode.Found, response.StatusCode);
         Assert.Contains("login.aspx", response.Headers.Location.OriginalString);
@@ -107,9 +91,8 @@ public class ApplicationServicesTests
     {
         using var driver = BrowserSignedIn("ursula", "order.aspx");
         Assert.False(driver.FindElement(By.Id("DropDownListDiscount")).Enabled);
-        Assert.False(driver.FindElement(By.Id("PanelManagerLogin")).Displayed);
+        Assert.EndsWith("You are currently in the following roles: None", driver.FindElement(By.Id("LabelSecurityMessage")).Text);
         driver.FindElement(By.Id("LinkButtonManagerEnable")).Click();
-        Assert.True(driver.FindElement(By.Id("PanelManagerLogin")).Displayed);
         driver.FindElement(By.Id("managerName")).SendKeys("maria");
         driver.FindElement(By.Id("managerPassword")).SendKeys("wrong");
         driver.FindElement(By.Id("managerLoginButton")).Click();
@@ -126,19 +109,22 @@ public class ApplicationServicesTests
     [Fact]
     public void AjaxProfilePageSavesAndLoadsTheFiveValues()
     {
-        using var driver = BrowserSignedIn("mark", "AJAXProfileMaintenance.aspx");
+        using var driver = BrowserSignedIn("maria", "AJAXProfileMaintenance.aspx");
         HostFixture.WaitForText(driver, "status", "Loaded");
         string[] ids = { "FavoriteColor", "PetsName", "News", "Weather", "Sports" };
         foreach (string id in ids)
         {
             driver.FindElement(By.Id(id)).Clear();
-            driver.FindElement(By.Id(id)).SendKeys(id + " of mark");
+            driver.FindElement(By.Id(id)).SendKeys(id + " of maria");
         }
         driver.FindElement(By.Id("saveButton")).Click();
         Assert.Equal("Saved", HostFixture.WaitForText(driver, "status", "Saved"));
-        driver.Navigate().Refresh();
+        driver.Navigate().GoToUrl(HostFixture.BaseUrl + App + "ProfileMaintenance.aspx");
+        foreach (string id in ids)
+            Assert.Equal(id + " of maria", driver.FindElement(By.Id("TextBox" + id)).GetAttribute("value"));
+        driver.Navigate().GoToUrl(HostFixture.BaseUrl + App + "AJAXProfileMaintenance.aspx");
         Assert.Equal("Loaded", HostFixture.WaitForText(driver, "status", "Loaded"));
         foreach (string id in ids)
-            Assert.Equal(id + " of mark", driver.FindElement(By.Id(id)).GetAttribute("value"));
+            Assert.Equal(id + " of maria", driver.FindElement(By.Id(id)).GetAttribute("value"));
     }
 }

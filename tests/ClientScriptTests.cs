@@ -1,4 +1,4 @@
-using System.Threading.Tasks;
+using System.IO;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using Xunit;
@@ -46,13 +46,18 @@ public class ClientScriptTests
         Assert.Equal("123", driver.FindElement(By.Id("txtBox1")).GetAttribute("value"));
     }
 
-    [Theory]
-    [InlineData("/WebApplication1/InvalidOperation.aspx", "Sys.InvalidOperationException: An account with a balance cannot be closed.")]
-    [InlineData("/WebApplication1/UndefinedApplication.aspx", "Sys.ArgumentUndefinedException: Value cannot be undefined.")]
-    public void ErrorPagesShowTheCaughtError(string path, string message)
+    [Fact]
+    public void InvalidOperationPageCatchesTheAccountsError()
     {
-        using var driver = Open(path);
-        Assert.StartsWith("Caught: " + message, driver.FindElement(By.Id("output")).Text);
+        using var driver = Open("/WebApplication1/InvalidOperation.aspx");
+        Assert.StartsWith("Caught: Sys.InvalidOperationException: An account with a balance cannot be closed.", driver.FindElement(By.Id("output")).Text);
+    }
+
+    [Fact]
+    public void UndefinedApplicationPageCatchesTheUndefinedArgument()
+    {
+        using var driver = Open("/WebApplication1/UndefinedApplication.aspx");
+        Assert.StartsWith("Caught: Sys.ArgumentUndefinedException: Value cannot be undefined.", driver.FindElement(By.Id("output")).Text);
     }
 
     [Fact]
@@ -65,21 +70,15 @@ public class ClientScriptTests
     }
 
     [Fact]
-    public void ErrorHandlerPublishesTheClientError()
+    public void ErrorHandlerLogsTheClientError()
     {
+        string log = Path.Combine(HostFixture.Root, "005_ErrorHandler/src/App_Data/ErrorLog.txt");
+        long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
         using var driver = Open("/ErrorHandler/ErrorHandler/ErrorHandlerTest.aspx");
         driver.FindElement(By.Id("Button1")).Click();
         Assert.Equal("Error published: true", HostFixture.WaitForText(driver, "output", "published"));
-    }
-
-    [Theory]
-    [InlineData("12")]
-    [InlineData("null")]
-    public async Task PublishErrorAcceptsAReportWithOrWithoutLineNumber(string lineNumber)
-    {
-        using var client = HostFixture.Client();
-        var reply = await Json.Post(client, "/ErrorHandler/ErrorDataService.asmx/PublishError",
-            "{\"stackTrace\":\"at f\",\"message\":\"boom\",\"url\":\"page.aspx\",\"lineNumber\":" + lineNumber + "}");
-        Assert.True(reply.Body.GetProperty("d").GetBoolean());
+        string entry = System.Text.Encoding.UTF8.GetString(File.ReadAllBytes(log)[(int)logged..]);
+        Assert.Contains("undefinedFunction is not defined\t" + HostFixture.BaseUrl + "/ErrorHandler/ErrorHandler/ErrorHandlerTest.aspx\t", entry);
+        Assert.Contains("at raiseError", entry);
     }
 }

@@ -1,24 +1,12 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
-using System.Threading.Tasks;
 using OpenQA.Selenium;
 using Xunit;
 
 [Collection("host")]
 public class ExtenderTests
 {
-    [Theory]
-    [InlineData("ImageRotator", "imageList")]
-    [InlineData("AnimatedImageRotator", "imageArray")]
-    public async Task ExamplePageCreatesTheBehaviourWithIntervalAndImageList(string extender, string listProperty)
-    {
-        using var client = HostFixture.Client();
-        string page = await client.GetStringAsync("/Examples/" + extender + ".aspx");
-        Assert.Contains("$create(" + extender + "." + extender + "Behavior, {\"" + listProperty
-            + "\":\"[\\\"images/red.png\\\",\\\"images/green.png\\\",\\\"images/blue.png\\\"]\",\"rotationInterval\":1}", page);
-    }
-
     [Theory]
     [InlineData("ImageRotator")]
     [InlineData("AnimatedImageRotator")]

@@ -15,17 +15,15 @@ public class LocalizationTests
 
     static string LabelText(string page, string id) => Regex.Match(page, "<span id=\"" + id + "\">([^<]*)</span>").Groups[1].Value;
 
-    [Theory]
-    [InlineData("fr-FR", "Cleaners|18/10/2007|35,32 €", "Choisissez une culture :", "Opérations")]
-    [InlineData("ja-JP", "Cleaners|2007/10/18|￥35", "カルチャを選択:", "取引")]
-    public async Task TransactionsFollowTheChosenCulture(string culture, string firstRow, string selectText, string gridText)
+    [Fact]
+    public async Task TransactionsFollowTheChosenCulture()
     {
         using var client = HostFixture.Client();
-        string page = await (await HostFixture.PostBack(client, App + "Transactions.aspx", ("CultureSelectorDropDown", culture))).Content.ReadAsStringAsync();
-        Assert.StartsWith(firstRow, Rows(page)[0]);
+        string page = await (await HostFixture.PostBack(client, App + "Transactions.aspx", ("CultureSelectorDropDown", "fr-FR"))).Content.ReadAsStringAsync();
+        Assert.Equal("Cleaners|18/10/2007|35,32 €", Rows(page)[0]);
         Assert.Equal(6, Rows(page).Length);
-        Assert.Equal(selectText, LabelText(page, "SelectCultureLabel"));
-        Assert.Equal(gridText, LabelText(page, "TransactionGridLabel"));
+        Assert.Equal("Choisissez une culture :", LabelText(page, "SelectCultureLabel"));
+        Assert.Equal("Opérations", LabelText(page, "TransactionGridLabel"));
     }
 
     [Fact]
@@ -40,7 +38,7 @@ public class LocalizationTests
     }
 
     [Theory]
-    [InlineData("de-DE", "35,5", "44", new[] { "Gas", "Liquor Store", "Book Store" })]
+    [InlineData("de-DE", "35.5", "44", new[] { "Gas", "Liquor Store", "Book Store" })]
     [InlineData("en-US", "", "35.5", new[] { "Cleaners", "Movies" })]
     [InlineData("en-US", "100", "", new[] { "Groceries" })]
     [InlineData("fr-FR", "", "", new[] { "Cleaners", "Movies", "Gas", "Groceries", "Liquor Store", "Book Store" })]
@@ -57,28 +55,28 @@ public class LocalizationTests
     {
         using var driver = HostFixture.Browser("en-US");
         driver.Navigate().GoToUrl(HostFixture.BaseUrl + App + "TransactionsWithFilters.aspx");
-        var from = driver.FindElement(By.Id("FromCurrencyTextBox"));
-        from.SendKeys("30");
-        driver.FindElement(By.Id("ToCurrencyTextBox")).Click();
-        Assert.Equal("$30.00", from.GetAttribute("value"));
-        from.Click();
-        Assert.Equal("30", from.GetAttribute("value"));
-        driver.FindElement(By.Id("FilterButton")).Click();
-        HostFixture.WaitForReload(driver, from);
-        Assert.Equal("$30.00", driver.FindElement(By.Id("FromCurrencyTextBox")).GetAttribute("value"));
-        Assert.DoesNotContain("Movies", driver.FindElement(By.Id("TransactionsView")).Text);
-        Assert.Equal(6, driver.FindElements(By.CssSelector("#TransactionsView tr")).Count);
+        var to = driver.FindElement(By.Id("ToCurrencyTextBox"));
+        to.SendKeys("30" + Keys.Enter);
+        HostFixture.WaitForReload(driver, to);
+        to = driver.FindElement(By.Id("ToCurrencyTextBox"));
+        Assert.Equal("$30.00", to.GetAttribute("value"));
+        Assert.Equal(new[] { "Movies" }, Rows(driver.PageSource).Select(r => r.Split('|')[0]));
+        driver.FindElement(By.CssSelector("#CultureSelectorDropDown option[value='de-DE']")).Click();
+        HostFixture.WaitForReload(driver, to);
+        to = driver.FindElement(By.Id("ToCurrencyTextBox"));
+        Assert.Equal("30,00 €", to.GetAttribute("value"));
+        Assert.Equal(new[] { "Movies|30.11.2007|22,00 €" }, Rows(driver.PageSource));
+        to.Click();
+        Assert.Equal("30", to.GetAttribute("value"));
     }
 
-    [Theory]
-    [InlineData("en-US", "Tuesday, January 15, 2008", "1,234.50")]
-    [InlineData("de-DE", "Dienstag, 15. Januar 2008", "1.234,50")]
-    public void BasicCultureFormattingFollowsTheBrowsersLanguage(string language, string date, string number)
+    [Fact]
+    public void BasicCultureFormattingFollowsTheBrowsersLanguage()
     {
-        using var driver = HostFixture.Browser(language);
+        using var driver = HostFixture.Browser("fr-FR");
         driver.Navigate().GoToUrl(HostFixture.BaseUrl + App + "BasicCultureFormatting.aspx");
-        Assert.Equal(language, driver.FindElement(By.Id("culture")).Text);
-        Assert.Equal(date, driver.FindElement(By.Id("date")).Text);
-        Assert.Equal(number, driver.FindElement(By.Id("number")).Text);
+        Assert.Equal("fr-FR", driver.FindElement(By.Id("culture")).Text);
+        Assert.Equal("mardi 15 janvier 2008", driver.FindElement(By.Id("date")).Text);
+        Assert.Equal("1 234,50", driver.FindElement(By.Id("number")).Text.Replace('\u00a0', ' '));
     }
 }

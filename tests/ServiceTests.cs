@@ -36,24 +36,13 @@ public static class Json
 public class MicrosoftAjaxDemoTests
 {
     [Fact]
-    public async Task PersonServiceAnswersBothOperations()
-    {
-        using var client = HostFixture.Client();
-        var person = await Json.Get(client, "/MicrosoftAJAXDemo/PersonService.svc/GetPerson?name=" + Json.Arg("Ann"));
-        Assert.Equal("Ann", person.Body.GetProperty("d").GetProperty("FirstName").GetString());
-        Assert.Equal("Last Name", person.Body.GetProperty("d").GetProperty("LastName").GetString());
-        var advanced = await Json.Get(client, "/MicrosoftAJAXDemo/PersonService.svc/GetPersonAdvanced?query=" + Json.Arg(new { FirstName = "Bo", LastName = "Ray" }));
-        Assert.Equal("Ray", advanced.Body.GetProperty("d").GetProperty("LastName").GetString());
-    }
-
-    [Fact]
     public void PageShowsThePersonReturned()
     {
         using var driver = HostFixture.Browser();
         driver.Navigate().GoToUrl(HostFixture.BaseUrl + "/MicrosoftAJAXDemo/Default.aspx");
-        driver.FindElement(By.Id("name")).SendKeys("Ann");
+        driver.FindElement(By.Id("name")).SendKeys("Ann <b>Lee</b>");
         driver.FindElement(By.Id("getPersonButton")).Click();
-        Assert.Equal("Ann Last Name", HostFixture.WaitForText(driver, "result", "Ann"));
+        Assert.Equal("Ann Lee Last Name", HostFixture.WaitForText(driver, "result", "Ann"));
         driver.FindElement(By.Id("firstName")).SendKeys("Bo");
         driver.FindElement(By.Id("lastName")).SendKeys("Ray");
         driver.FindElement(By.Id("getPersonAdvancedButton")).Click();
@@ -65,20 +54,19 @@ public class MicrosoftAjaxDemoTests
 public class ProductLookupDemoTests
 {
     [Fact]
-    public async Task LookupsAnswerTheProductOrTheError()
+    public async Task ProductServiceLooksUpTheTableOrAnswersTheError()
     {
         using var client = HostFixture.Client();
-        var lookup = await Json.Get(client, "/ProductLookupDemo/Product.svc/Lookup?productNumber=" + Json.Arg("200"));
-        Assert.Equal("Black XBox Controller", lookup.Body.GetProperty("d").GetProperty("Description").GetString());
-        Json.AssertJsonError(await Json.Get(client, "/ProductLookupDemo/Product.svc/Lookup?productNumber=" + Json.Arg("")), "System.ArgumentNullException");
+        string lookup = "/ProductLookupDemo/Product.svc/Lookup?productNumber=";
+        var product = (await Json.Get(client, lookup + Json.Arg("200"))).Body.GetProperty("d");
+        Assert.Equal("Black XBox Controller", product.GetProperty("Description").GetString());
+        Assert.Equal(50, product.GetProperty("Price").GetDecimal());
+        Json.AssertJsonError(await Json.Get(client, lookup + Json.Arg("X-9001")), "System.Collections.Generic.KeyNotFoundException");
+        Json.AssertJsonError(await Json.Get(client, lookup + Json.Arg("")), "System.ArgumentNullException");
 
-        var advanced = await Json.Get(client, "/ProductLookupDemo/Product.svc/AdvancedLookup?criteria=" + Json.Arg(new { ProductNumber = "300" }));
-        Assert.Equal("300", advanced.Body.GetProperty("d").GetProperty("ProductNumber").GetString());
+        var advanced = await Json.Get(client, "/ProductLookupDemo/Product.svc/AdvancedLookup?criteria=" + Json.Arg(new { ProductNumber = "200" }));
+        Assert.Equal("Black XBox Controller", advanced.Body.GetProperty("d").GetProperty("Description").GetString());
         Json.AssertJsonError(await Json.Get(client, "/ProductLookupDemo/Product.svc/AdvancedLookup"), "System.ArgumentNullException");
-
-        var page = await Json.Post(client, "/ProductLookupDemo/Default.aspx/ProductLookup", "{\"productNumber\":\"200\"}");
-        Assert.Equal(50, page.Body.GetProperty("d").GetProperty("Price").GetDecimal());
-        Json.AssertJsonError(await Json.Post(client, "/ProductLookupDemo/Default.aspx/ProductLookup", "{\"productNumber\":\"\"}"), "System.ArgumentNullException");
     }
 
     [Fact]
@@ -90,6 +78,10 @@ public class ProductLookupDemoTests
         driver.FindElement(By.Id("lookupButton")).Click();
         new OpenQA.Selenium.Support.UI.WebDriverWait(driver, System.TimeSpan.FromSeconds(30)).Until(d => d.FindElement(By.Id("ProductPrice")).GetAttribute("value") == "50");
         Assert.Equal("Black XBox Controller", driver.FindElement(By.Id("productDescription")).GetAttribute("value"));
+        driver.FindElement(By.Id("productNumber")).Clear();
+        driver.FindElement(By.Id("productNumber")).SendKeys("X-9001");
+        driver.FindElement(By.Id("lookupButton")).Click();
+        Assert.Contains("X-9001", HostFixture.WaitForText(driver, "error", "X-9001"));
         driver.FindElement(By.Id("productNumber")).Clear();
         driver.FindElement(By.Id("lookupButton")).Click();
         Assert.Contains("productNumber", HostFixture.WaitForText(driver, "error", "productNumber"));

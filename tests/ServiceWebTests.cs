@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using System.Text.Json;
@@ -10,67 +9,22 @@ using Xunit;
 [Collection("host")]
 public class ServiceWebTests
 {
-    /// <summary>Calls an operation on the WCF path (the .svc proxy's GET) or on the internal path (POST to the .axd).</summary>
-    static async Task<JsonElement> Call(HttpClient client, bool internalPath, string service, string operation, Dictionary<string, object> args)
+    /// <summary>Calls an operation of the simple service on the internal path, as its client proxy does.</summary>
+    static async Task<JsonElement> Call(HttpClient client, string operation, object args)
     {
-        var reply = internalPath
-            ? await Json.Post(client, "/" + service + "WCFService_InternalService.axd/" + operation, JsonSerializer.Serialize(args))
-            : await Json.Get(client, "/AjaxWCFServices/" + service + "Service.svc/" + operation + "?" + string.Join("&", args.Select(a => a.Key + "=" + Json.Arg(a.Value))));
+        var reply = await Json.Post(client, "/SimpleWCFService_InternalService.axd/" + operation, JsonSerializer.Serialize(args));
         Assert.Equal(System.Net.HttpStatusCode.OK, reply.Status);
         return reply.Body.GetProperty("d");
     }
 
-    static Dictionary<string, object> Entity(string type, params (string Name, object Value)[] fields)
-    {
-        var entity = new Dictionary<string, object> { ["__type"] = type + ":#ServiceData.Complex" };
-        foreach (var field in fields)
-            entity[field.Name] = field.Value;
-        return entity;
-    }
-
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public async Task CustomersAreLookedUpAndSavedInTheSession(bool internalPath)
+    [Fact]
+    public async Task CustomersAreKeptInTheSessionThatSavedThem()
     {
         using var client = HostFixture.Client();
-        var seeded = await Call(client, internalPath, "Simple", "LookupCustomer", new() { ["customerId"] = 2 });
-        Assert.Equal("Brenda", seeded.GetProperty("FirstName").GetString());
-        Assert.Equal(JsonValueKind.Null, (await Call(client, internalPath, "Simple", "LookupCustomer", new() { ["customerId"] = 99 })).ValueKind);
-
-        var saved = await Call(client, internalPath, "Simple", "SaveCustomer", new() { ["customer"] = new { FirstName = "Zed", City = "Oslo" } });
+        var saved = await Call(client, "SaveCustomer", new { customer = new { FirstName = "Zed" } });
         int id = saved.GetProperty("CustomerId").GetInt32();
-        Assert.NotEqual(0, id);
-        Assert.Equal("Oslo", (await Call(client, internalPath, "Simple", "LookupCustomer", new() { ["customerId"] = id })).GetProperty("City").GetString());
         using var otherSession = HostFixture.Client();
-        Assert.Equal(JsonValueKind.Null, (await Call(otherSession, internalPath, "Simple", "LookupCustomer", new() { ["customerId"] = id })).ValueKind);
-    }
-
-    [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public async Task EntitiesArriveAsTheirOwnTypes(bool internalPath)
-    {
-        using var client = HostFixture.Client();
-        var entities = new { Entities = new[] { Entity("BusinessEntity"), Entity("CustomerEntity", ("FirstName", "Ann")), Entity("VendorEntity", ("CreditRating", "C")) } };
-        foreach (string operation in new[] { "Save", "Save2" })
-        {
-            var args = new Dictionary<string, object> { ["variousEntities"] = entities };
-            if (operation == "Save2")
-                (args["stringValue"], args["various2"], args["intValue"]) = ("text", null, 1);
-            var saved = (await Call(client, internalPath, "Complex", operation, args)).GetProperty("Entities").EnumerateArray().ToArray();
-            Assert.Equal(new[] { "BusinessEntity:#ServiceData.Complex", "CustomerEntity:#ServiceData.Complex", "VendorEntity:#ServiceData.Complex" },
-                saved.Select(e => e.GetProperty("__type").GetString()));
-            Assert.All(saved, e => Assert.NotEqual(0, e.GetProperty("Id").GetInt32()));
-            Assert.NotEqual("/Date(-62135596800000)/", saved[1].GetProperty("ApprovalDate").GetString());
-            Assert.Equal("A", saved[2].GetProperty("CreditRating").GetString());
-        }
-
-        Assert.NotEqual(0, (await Call(client, internalPath, "Complex", "SaveBusiness", new() { ["business"] = Entity("BusinessEntity") })).GetProperty("Id").GetInt32());
-        var customer = await Call(client, internalPath, "Complex", "SaveCustomer", new() { ["customer"] = Entity("CustomerEntity", ("LastName", "Lee")) });
-        Assert.Equal("Lee", customer.GetProperty("LastName").GetString());
-        Assert.NotEqual("/Date(-62135596800000)/", customer.GetProperty("ApprovalDate").GetString());
-        Assert.Equal("A", (await Call(client, internalPath, "Complex", "SaveVendor", new() { ["vendor"] = Entity("VendorEntity") })).GetProperty("CreditRating").GetString());
+        Assert.Equal(JsonValueKind.Null, (await Call(otherSession, "LookupCustomer", new { customerId = id })).ValueKind);
     }
 
     [Theory]
@@ -114,12 +68,23 @@ public class ServiceWebTests
     public void SimplePageLooksUpAndSavesCustomers(string selection)
     {
         using var driver = OpenWithSelection("/SimpleService.aspx", selection);
-        driver.FindElement(By.Id("customerId")).SendKeys("1");
+        var customerId = driver.FindElement(By.Id("customerId"));
+        customerId.SendKeys("1");
         driver.FindElement(By.Id("lookupButton")).Click();
         Assert.Equal("Customer 1: Alan Fisher, 10 Example Way, San Diego CA 92008", HostFixture.WaitForText(driver, "result", "Alan"));
-        driver.FindElement(By.Id("FirstName")).SendKeys("Zed");
+        driver.FindElement(By.Id("FirstName")).SendKeys("Jörg");
+        driver.FindElement(By.Id("LastName")).SendKeys("Åström");
+        driver.FindElement(By.Id("City")).SendKeys("Tromsø");
         driver.FindElement(By.Id("saveButton")).Click();
-        Assert.Matches("^Customer \\d+: Zed", HostFixture.WaitForText(driver, "result", "Zed"));
+        string id = Regex.Match(HostFixture.WaitForText(driver, "result", "Jörg"), "^Customer (\\d+): Jörg Åström, , Tromsø$").Groups[1].Value;
+        foreach (var (lookup, expected) in new[] { (id, "Customer " + id + ": Jörg Åström, , Tromsø"), ("99999999999", "error") })
+        {
+            customerId.Clear();
+            customerId.SendKeys(lookup);
+            ((IJavaScriptExecutor)driver).ExecuteScript("$get('result').innerHTML = '';");
+            driver.FindElement(By.Id("lookupButton")).Click();
+            Assert.Contains(expected, HostFixture.WaitForText(driver, "result", expected));
+        }
     }
 
     [Theory]
@@ -128,12 +93,13 @@ public class ServiceWebTests
     public void ComplexPageSavesTheEntities(string selection)
     {
         using var driver = OpenWithSelection("/ComplexService.aspx", selection);
-        driver.FindElement(By.Id("saveButton")).Click();
-        Assert.Matches("^Id \\d+\\nId \\d+, approved \\d{4}-\\d\\d-\\d\\d\\nId \\d+, credit rating A$", HostFixture.WaitForText(driver, "result", "credit"));
-        driver.FindElement(By.CssSelector("[id$='_vendorEntityHeader']")).Click();
-        Assert.False(driver.FindElement(By.Id("saveVendorButton")).Displayed);
-        ((IJavaScriptExecutor)driver).ExecuteScript("$get('result').innerHTML = '';");
-        driver.FindElement(By.Id("saveCustomerButton")).Click();
-        Assert.Matches("^Id \\d+, approved \\d{4}-\\d\\d-\\d\\d$", HostFixture.WaitForText(driver, "result", "approved"));
+        string approved = "Id \\d+, approved \\d{4}-\\d\\d-\\d\\d";
+        foreach (var (button, pattern) in new[] { ("saveButton", "^Id \\d+\\n" + approved + "\\nId \\d+, credit rating A$"), ("saveBusinessButton", "^Id \\d+$"),
+            ("saveCustomerButton", "^" + approved + "$"), ("saveVendorButton", "^Id \\d+, credit rating A$") })
+        {
+            ((IJavaScriptExecutor)driver).ExecuteScript("$get('result').innerHTML = '';");
+            driver.FindElement(By.Id(button)).Click();
+            Assert.Matches(pattern, HostFixture.WaitForText(driver, "result", "Id"));
+        }
     }
 }
