@@ -85,6 +85,7 @@ namespace CommunicationSupport
             this._serviceType = serviceType;
             this.Methods = null;
             this.KnownTypes = null;
+            this.JsonMessageClasses = null;
 
             if (serviceType != null)
             {

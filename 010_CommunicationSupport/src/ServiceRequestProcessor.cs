@@ -20,9 +20,8 @@ namespace CommunicationSupport
         {
             try
             {
-                // Reflection results are cached per service type name, so two service types
-                // sharing a simple name in different namespaces would share one entry.
-                var service = context.Cache.Get(serviceType.Name) as ServiceInfo;
+                // Reflection results are cached per full service type name.
+                var service = context.Cache.Get(serviceType.FullName) as ServiceInfo;
 
                 // Two requests arriving together may both build the info; Cache.Add keeps the
                 // first stored item and does not replace it.
@@ -31,7 +30,7 @@ namespace CommunicationSupport
                     // create our service information object if it isn't already in memory
                     service = new ServiceInfo(serviceType);
                     // cache it
-                    context.Cache.Add(serviceType.Name, service, null, DateTime.Now.AddYears(5), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.AboveNormal, null);
+                    context.Cache.Add(serviceType.FullName, service, null, DateTime.Now.AddYears(5), System.Web.Caching.Cache.NoSlidingExpiration, System.Web.Caching.CacheItemPriority.AboveNormal, null);
                 }
 
                 // A method must be an operation contract found by ServiceInfo, otherwise the

@@ -63,8 +63,9 @@ namespace CommunicationSupport
             // object after __type.
             string json = ConvertObjectToAjaxStyleString(data, dataType, knownTypes);
 
-            // A null result is serialized as the literal "null", giving {"d":null}.
-            if (json == "null")
+            // A null result or a value that is not an object (a number, string or list) is
+            // written as it is, e.g. {"d":null}; only an object's text still ends with "}".
+            if (json == "null" || !json.EndsWith("}"))
             {
                 response.Append(":");
                 response.Append(json);
@@ -120,12 +121,12 @@ namespace CommunicationSupport
             if (json.Length == 0)
                 return json;
 
-            // Only the first "{" is removed, e.g. {"a":1} becomes "a":1}, and the closing brace
-            // stays to end the object.
+            // Only an object's leading "{" is removed, e.g. {"a":1} becomes "a":1}, and the
+            // closing brace stays to end the object.
             int index = json.IndexOf("{");
-            if (index < 0)
+            if (index != 0)
             {
-                // Values with no brace, such as numbers or strings, come back unchanged.
+                // Values that are not objects, such as numbers, strings or lists, come back unchanged.
                 return json;
             }
             else

@@ -11,6 +11,8 @@ namespace ServiceWeb.AjaxWCFServices
     [ServiceContract]
     public class SimpleService
     {
+        // One generator shared by all requests, used under its lock, since Random is not thread-safe.
+        private static readonly Random rand = new Random();
 
         [OperationContract]
         public Customer SaveCustomer(Customer customer)
@@ -18,10 +20,8 @@ namespace ServiceWeb.AjaxWCFServices
             // Zero marks a new customer; any other id overwrites the session entry under that id.
             if (customer.CustomerId == 0)
             {
-                // A fresh Random per call, seeded from the clock, can repeat ids for calls made
-                // close together.
-                Random rand = new Random();
-                customer.CustomerId = rand.Next();
+                lock (rand)
+                    customer.CustomerId = rand.Next();
             }
 
             // Session keys are the id as a string, matching the keys Global.Session_Start uses.

@@ -146,13 +146,18 @@ namespace ServiceCommunication.ComplexService
         }
 
         /// <summary>
-        /// Ids come from a fresh Random per call, so they are not sequential or guaranteed unique;
-        /// two calls close together can seed alike and return the same id.
+        /// One generator shared by all requests; Random is not thread-safe, so every use goes
+        /// through the lock in GetNextId.
+        /// </summary>
+        private static readonly Random rnd = new Random();
+
+        /// <summary>
+        /// Ids are random non-negative ints, so they are not sequential.
         /// </summary>
         private int GetNextId()
         {
-            Random rnd = new Random();
-            return rnd.Next();
+            lock (rnd)
+                return rnd.Next();
         }
         #endregion
     }

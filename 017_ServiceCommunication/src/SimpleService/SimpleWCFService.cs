@@ -31,6 +31,9 @@ namespace ServiceCommunication.SimpleService
     [AspNetCompatibilityRequirements(RequirementsMode=AspNetCompatibilityRequirementsMode.Allowed)]
     class SimpleWCFService : ISimpleWCFService
     {
+        // One generator shared by all requests, used under its lock, since Random is not thread-safe.
+        private static readonly Random rnd = new Random();
+
         #region Simple Entities
         public Customer SaveCustomer(ServiceData.Simple.Customer customer)
         {
@@ -38,8 +41,8 @@ namespace ServiceCommunication.SimpleService
             // saving again replaces the stored entry.
             if (customer.CustomerId == 0)
             {
-                Random rnd = new Random();
-                customer.CustomerId = rnd.Next();
+                lock (rnd)
+                    customer.CustomerId = rnd.Next();
             }
 
             // Keyed by the id as text; Session.Add overwrites an existing key, and the customer
