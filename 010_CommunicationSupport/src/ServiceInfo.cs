@@ -155,8 +155,8 @@ namespace CommunicationSupport
             var interfacesOnService = serviceType.GetInterfaces();
             foreach (var t in interfacesOnService)
             {
-                var serviceKnownTypeAttributes2 = t.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), true);
-                foreach (var serviceKnownTypeAttribute in serviceKnownTypeAttributes2)
+                var serviceKnownTypeAttributesOnInterface = t.GetCustomAttributes(typeof(ServiceKnownTypeAttribute), true);
+                foreach (var serviceKnownTypeAttribute in serviceKnownTypeAttributesOnInterface)
                 {
                     this.KnownTypes.Add(((ServiceKnownTypeAttribute)serviceKnownTypeAttribute).Type);
                 }
@@ -181,8 +181,8 @@ namespace CommunicationSupport
         {
             // Inherited attributes are ignored here, so the attribute must sit on the method
             // actually found.
-            var MessageClassAttributes = method.GetCustomAttributes(typeof(CommunicationSupport.JsonMessageClassAttribute), false);
-            foreach (JsonMessageClassAttribute attrib in MessageClassAttributes)
+            var messageClassAttributes = method.GetCustomAttributes(typeof(JsonMessageClassAttribute), false);
+            foreach (JsonMessageClassAttribute attrib in messageClassAttributes)
             {
                 // Dictionary.Add throws when two callable methods share a name, so overloaded
                 // operations are not supported.

@@ -104,9 +104,9 @@ namespace CommunicationSupport
         private static string ConvertObjectToAjaxStyleString(object data, Type dataType, Collection<Type> knownTypes)
         {
             DataContractJsonSerializer ser = new DataContractJsonSerializer(dataType, knownTypes);
-            MemoryStream stream1 = new MemoryStream();
-            ser.WriteObject(stream1, data);
-            string json = Encoding.UTF8.GetString(stream1.ToArray());
+            MemoryStream stream = new MemoryStream();
+            ser.WriteObject(stream, data);
+            string json = Encoding.UTF8.GetString(stream.ToArray());
             return FormatJsonToAjaxStyle(json);
         }
 
