@@ -61,8 +61,6 @@ namespace ServiceCommunication.ComplexService
     [AspNetCompatibilityRequirements(RequirementsMode = AspNetCompatibilityRequirementsMode.Allowed)]
     public class ComplexWCFService : IComplexWCFService
     {
-        // *** 1. Complex Entitiy Scenario
-        //        (ie. Interface with non-primitive parameter)
         #region Complex Business Entities
         public ServiceData.Complex.VariousEntities Save2(
                                   ServiceData.Complex.VariousEntities variousEntities,
@@ -79,9 +77,9 @@ namespace ServiceCommunication.ComplexService
         {
             // Each entry is matched by runtime type; entries of any other type are left untouched,
             // and a null Entities list throws.
-            foreach (object person in variousEntities.Entities)
+            foreach (object entity in variousEntities.Entities)
             {
-                var customer = person as ServiceData.Complex.CustomerEntity;
+                var customer = entity as ServiceData.Complex.CustomerEntity;
                 if (customer != null)
                 {
                     // Customers get an approval date and a new id, overwriting any id the client
@@ -91,7 +89,7 @@ namespace ServiceCommunication.ComplexService
                     continue;
                 }
 
-                var vendor = person as ServiceData.Complex.VendorEntity;
+                var vendor = entity as ServiceData.Complex.VendorEntity;
                 if (vendor != null)
                 {
                     // Vendors always get rating "A" plus a new id.
@@ -99,7 +97,7 @@ namespace ServiceCommunication.ComplexService
                     vendor.Id = this.GetNextId();
                     continue;
                 }
-                var business = person as ServiceData.Complex.BusinessEntity;
+                var business = entity as ServiceData.Complex.BusinessEntity;
                 if (business != null)
                 {
                     business.Id = this.GetNextId();

@@ -15,8 +15,6 @@ namespace ServiceCommunication.ComplexService
     [ServiceKnownType(typeof(VendorEntity))]
     public interface IComplexWCFService
     {
-        // *** 1. Complex Entitiy Scenario
-        //        (ie. Interface with non-primitive parameter)
         #region Complex Business Entities
         [OperationContract]
         [JsonMessageClass(typeof(VariousEntriesSave2))]

@@ -15,9 +15,6 @@ namespace ServiceCommunication.SimpleService
     interface ISimpleWCFService
     {
         #region Simple Entities
-        // *** 2. Basic Type Scenario
-        //  (no Interfaces or entities)
-        
         [OperationContract]
         [JsonMessageClass(typeof(CustomerSaveCustomer))]
         Customer SaveCustomer(Customer customer);
