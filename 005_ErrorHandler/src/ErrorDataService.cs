@@ -26,12 +26,11 @@ public class ErrorDataService : System.Web.Services.WebService
                                     , string url, int? lineNumber)
     {
         // The line number is nullable because the browser may not supply one.
-        bool success = true;
         string logPath = Server.MapPath("~/App_Data/ErrorLog.txt");
         Directory.CreateDirectory(Path.GetDirectoryName(logPath));
         File.AppendAllText(logPath, String.Format("{0:u}\t{1}\t{2}\t{3}\n{4}\n\n",
                                     DateTime.UtcNow, message, url, lineNumber, stackTrace));
 
-        return success;
+        return true;
     }
 }

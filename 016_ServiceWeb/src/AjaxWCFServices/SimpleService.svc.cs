@@ -32,12 +32,8 @@ namespace ServiceWeb.AjaxWCFServices
         [OperationContract]
         public Customer LookupCustomer(int customerId)
         {
-            object customerObject = null;
-
-            customerObject = HttpContext.Current.Session[customerId.ToString()];
-
             // Returns null when the id is unknown in this session.
-            return (customerObject as Customer);
+            return HttpContext.Current.Session[customerId.ToString()] as Customer;
         }
     }
 }

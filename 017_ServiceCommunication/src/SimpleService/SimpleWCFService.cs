@@ -54,12 +54,8 @@ namespace ServiceCommunication.SimpleService
 
         public ServiceData.Simple.Customer LookupCustomer(int customerId)
         {
-            object customer = null;
-
             // Returns null when nothing was saved under this id in the current session.
-            customer = HttpContext.Current.Session[customerId.ToString()];
-
-            return customer as ServiceData.Simple.Customer;
+            return HttpContext.Current.Session[customerId.ToString()] as ServiceData.Simple.Customer;
         }
         #endregion
 
