@@ -23,30 +23,30 @@ namespace ImageRotator
             if(list != null && destinationType == typeof(string))
             {
 
-                StringBuilder ImageListBuilder = new StringBuilder();
+                StringBuilder imageListBuilder = new StringBuilder();
 
-                ImageListBuilder.Append("[");
+                imageListBuilder.Append("[");
 
                 bool begin = true;
-                foreach (ImageUrl i in list)
+                foreach (ImageUrl imageUrl in list)
                 {
                     if (begin) 
                         begin = false;
                     else
-                        ImageListBuilder.Append(",");
+                        imageListBuilder.Append(",");
                     
-                    ImageListBuilder.Append("\"");
+                    imageListBuilder.Append("\"");
                     // Strips "~/" so "~/img/a.png" becomes "img/a.png"; quotes or backslashes in a
                     // URL are written as they are.
-                    ImageListBuilder.Append(i.Url.Replace("~/",""));
-                    ImageListBuilder.Append("\"");
+                    imageListBuilder.Append(imageUrl.Url.Replace("~/",""));
+                    imageListBuilder.Append("\"");
                 }
                 
 
 
                 // An empty list yields "[]".
-                ImageListBuilder.Append("]");
-                return ImageListBuilder.ToString();
+                imageListBuilder.Append("]");
+                return imageListBuilder.ToString();
             }
             return base.ConvertTo(context, culture, value, destinationType);
         }

@@ -22,10 +22,10 @@ namespace AjaxWebServicesDemo
             DataContractJsonSerializer serializer = new DataContractJsonSerializer(typeof(BusinessEntity));
             // The cast throws if the JSON does not describe a BusinessEntity; malformed text makes
             // ReadObject throw.
-            BusinessEntity p = (BusinessEntity)serializer.ReadObject(stream);
+            BusinessEntity businessEntity = (BusinessEntity)serializer.ReadObject(stream);
             // Any Id sent by the caller is overwritten with a new GUID string.
-            p.Id = Guid.NewGuid().ToString();
-            return p;
+            businessEntity.Id = Guid.NewGuid().ToString();
+            return businessEntity;
         }
 
     }
