@@ -7,7 +7,7 @@ cd "$(dirname "$0")"
 ROOT=$PWD
 PORT=${PORT:-8080}
 FASTCGI_PORT=${FASTCGI_PORT:-9000}
-[ -f 016_ServiceWeb/src/bin/ServiceWeb.dll ] || dotnet build BackEnd.slnx
+[ -f ServiceWeb/src/bin/ServiceWeb.dll ] || dotnet build BackEnd.slnx
 APPS=""
 for config in */src/web.config examples/web.config; do
   dir=$(dirname "$config")
@@ -30,7 +30,7 @@ http {
   scgi_temp_path $RUN/scgi;
   server {
     listen 127.0.0.1:$PORT;
-    root $ROOT/016_ServiceWeb/src;
+    root $ROOT/ServiceWeb/src;
     location / {
       include /etc/nginx/fastcgi_params;
       fastcgi_param SCRIPT_FILENAME \$document_root\$fastcgi_script_name;

@@ -72,7 +72,7 @@ public class ClientScriptTests
     [Fact]
     public void ErrorHandlerLogsTheClientError()
     {
-        string log = Path.Combine(HostFixture.Root, "005_ErrorHandler/src/App_Data/ErrorLog.txt");
+        string log = Path.Combine(HostFixture.Root, "ErrorHandler/src/App_Data/ErrorLog.txt");
         long logged = File.Exists(log) ? new FileInfo(log).Length : 0;
         using var driver = Open("/ErrorHandler/ErrorHandler/ErrorHandlerTest.aspx");
         driver.FindElement(By.Id("Button1")).Click();

@@ -18,14 +18,14 @@ public class ConsoleProgramTests
     [Fact]
     public void DataContractJsonSerializerDemoPrintsTheCustomerAsJson()
     {
-        string output = Run("DataContractJsonSerializerDemo.exe", Path.Combine(HostFixture.Root, "011_DataContractJsonSerializerDemo/src/bin"));
+        string output = Run("DataContractJsonSerializerDemo.exe", Path.Combine(HostFixture.Root, "DataContractJsonSerializerDemo/src/bin"));
         Assert.Equal("{\"Address\":\"100 Example Way\",\"City\":\"Exampleton\",\"FirstName\":\"Jane\",\"LastName\":\"Sample\",\"State\":\"XX\",\"Zip\":\"00000\"}", output.Trim());
     }
 
     [Fact]
     public void SerializerPrototypeReadsEachEntityBackAsItsOwnType()
     {
-        string[] lines = Run("SerializerPrototype.exe", Path.Combine(HostFixture.Root, "015_SerializerPrototype/src/bin")).Trim().Split('\n');
+        string[] lines = Run("SerializerPrototype.exe", Path.Combine(HostFixture.Root, "SerializerPrototype/src/bin")).Trim().Split('\n');
         Assert.Equal("Count 3", lines[0]);
         Assert.Equal(3, lines.Count(l => l == "Conversion Worked"));
     }
