@@ -8,8 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
-using Localization;
-
 namespace Localization
 {
     public partial class Transactions : System.Web.UI.Page

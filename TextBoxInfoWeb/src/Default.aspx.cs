@@ -7,7 +7,6 @@ namespace TextBoxInfoWeb
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using TextBoxInfoWeb;
 
     public partial class _Default : System.Web.UI.Page
     {
