@@ -33,8 +33,7 @@ namespace DataContractJsonSerializerDemo
             DataContractJsonSerializer serializer =
                 new DataContractJsonSerializer(typeof(Customer));
             // Any property whose key is absent from the JSON stays null.
-            Customer customer = (Customer)serializer.ReadObject(stream);
-            return customer;
+            return (Customer)serializer.ReadObject(stream);
         }
 
         public static void WriteJson(Customer customer)

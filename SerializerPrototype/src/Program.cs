@@ -90,7 +90,7 @@ namespace SerializerPrototype
                 {
                     // Counts only records restored as BusinessEntity or a type derived from it;
                     // any other type prints nothing.
-                    if (e as BusinessEntity != null)
+                    if (e is BusinessEntity)
                     {
                         Console.WriteLine("Conversion Worked");
                     }
